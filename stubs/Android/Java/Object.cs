@@ -1,0 +1,53 @@
+// Stand-in for Java.Lang.Object of Xamarin.Android: a managed peer of a "Java object" in the
+// JNI stand-in's handle table.
+using System;
+using Android.Runtime;
+
+namespace Java.Lang
+{
+    [Register("java/lang/Object", DoNotGenerateAcw = true)]
+    public partial class Object : IJavaObject, IDisposable
+    {
+        IntPtr handle;
+
+        /// <summary>A managed object made with no Java class behind it is its own Java object.</summary>
+        public Object()
+        {
+            handle = HandleTable.Add(this);
+        }
+
+        public Object(IntPtr handle, JniHandleOwnership transfer)
+        {
+            if (handle != IntPtr.Zero)
+                SetHandle(handle, transfer);
+        }
+
+        public IntPtr Handle => handle;
+
+        protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
+        {
+            handle = value;
+            if (value != IntPtr.Zero)
+                HandleTable.SetPeer(value, this);
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing) { }
+    }
+}
+
+namespace Android.Runtime
+{
+    public static class Extensions
+    {
+        /// <summary>Casts a peer to another managed type, as Xamarin's JavaCast does.</summary>
+        public static TResult JavaCast<TResult>(this IJavaObject instance) where TResult : class, IJavaObject
+        {
+            return instance == null ? null : (TResult)instance;
+        }
+    }
+}
