@@ -13,6 +13,7 @@ using System.Linq;
 using System.Threading;
 using Pelberel.Services;
 using Android.Net;
+using static Pelberel.Services.BackgroundServices;
 
 namespace Pelberel
 {

@@ -7,7 +7,6 @@ using Android.Graphics;
 using Android.Widget;
 using Android.Views;
 using Android.Support.V4.App;
-using Pelberel.HomePage2;
 using Android.Util;
 
 

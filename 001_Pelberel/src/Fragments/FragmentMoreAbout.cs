@@ -66,6 +66,7 @@ namespace Pelberel.Fragments
                 // 16 dip stays the same physical size across densities.
                 webView3.SetTextSize(ComplexUnitType.Dip, 16);
                 webView3.MovementMethod = LinkMovementMethod.Instance;
+                webView3.Click += (object sender, EventArgs e) => StartActivity(new Intent(Activity, typeof(BrareNexActivity)));
 
                 return view;
             }

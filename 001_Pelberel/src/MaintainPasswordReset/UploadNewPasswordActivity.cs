@@ -17,6 +17,7 @@ using Pelberel.WebApiEntities;
 using Pelberel.WebApi;
 using Pelberel.DBEntities;
 using Pelberel.MaintainSignUp;
+using static Pelberel.Services.BackgroundServices;
 
 namespace Pelberel.MaintainPasswordReset
 {
@@ -35,8 +36,9 @@ namespace Pelberel.MaintainPasswordReset
             SetContentView(Resource.Layout.UploadPasswordLayout);
 
         }
-        public void OnResume()
+        protected override void OnResume()
         {
+            base.OnResume();
             try
             {
                 //open progress bar
@@ -47,8 +49,6 @@ namespace Pelberel.MaintainPasswordReset
                 progressDia.Show();
 
 
-                // Returns before base.OnResume() runs, so on this path the base resume is skipped
-                // and only the toast reaches the user.
                 if (!CheckInternetConnection())
                 {
                     //Your network connection has error
@@ -62,9 +62,6 @@ namespace Pelberel.MaintainPasswordReset
                 string password = Intent.GetStringExtra("Password") ?? "Data not available";
                 string confirmPassword = Intent.GetStringExtra("ConfirmPassword")??"Data not available";
 
-
-
-                base.OnResume();
 
                 // The lambda is an async void delegate, so the Task completes at the first await
                 // and exceptions inside it are not observed through asynctask.

@@ -13,6 +13,7 @@ using System.IO;
 using agsXMPP;
 using agsXMPP.protocol.iq.roster;
 using agsXMPP.protocol.client;
+using static Pelberel.Services.BackgroundServices;
 
 namespace Pelberel.ViewFriendProfile
 {
@@ -99,7 +100,7 @@ namespace Pelberel.ViewFriendProfile
                 //database operation get and get location id 
                 var tempDatabaseConnection = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal); // Returns the path to the OS folder designated for local SQLite files
                 string databasePath = System.IO.Path.Combine(tempDatabaseConnection, "PelberelUser.db");
-                using (var dbContext = new SQLiteConnection(databasePath, enableWriteAheadLogging: true))
+                using (var dbContext = new SQLiteConnection(databasePath, true))
                 {
                     var listOfLocation = dbContext.Table<UserSQLite>().ToList();
                     // The row with primary key 0 is read, and it throws if no such row exists. The
@@ -208,7 +209,7 @@ namespace Pelberel.ViewFriendProfile
                 FloatingActionButton blockUserBtn = FindViewById<FloatingActionButton>(Resource.Id.blockUserFloatingBtnId);
                 FloatingActionButton unBlockUserBtn = FindViewById<FloatingActionButton>(Resource.Id.unMuteUserFloatingBtnId);
                 //check if a user is block or not 
-                using (var dbContext = new SQLiteConnection(databasePath, enableWriteAheadLogging: true))
+                using (var dbContext = new SQLiteConnection(databasePath, true))
                 {
                     var singlelistOfAddedBuddy = dbContext.Table<AddedBuddySQLite>().Where(a => a.ID == this.selectedFriendId).First();
                     var listOfLocation = dbContext.Table<UserSQLite>().ToList();
@@ -249,7 +250,7 @@ namespace Pelberel.ViewFriendProfile
                         PresenceManager presenceManager = new PresenceManager(_xmppCon);
                         try
                         {
-                            using (var dbContext = new SQLiteConnection(databasePath, enableWriteAheadLogging: true))
+                            using (var dbContext = new SQLiteConnection(databasePath, true))
                             {
                                 // The stored Jid holds only the local part, and the chat domain is
                                 // appended here to build the full address the roster and presence
@@ -270,7 +271,7 @@ namespace Pelberel.ViewFriendProfile
                         // first, so the screen and the database keep their earlier state.
                         blockUserBtn.Visibility = Android.Views.ViewStates.Invisible;
                         unBlockUserBtn.Visibility = Android.Views.ViewStates.Visible;
-                        using (var dbContext = new SQLiteConnection(databasePath, enableWriteAheadLogging: true))
+                        using (var dbContext = new SQLiteConnection(databasePath, true))
                         {
                             var user = dbContext.Table<AddedBuddySQLite>().Where(a=>a.ID==this.selectedFriendId).First();
                             user.isBlock = true;
@@ -306,7 +307,7 @@ namespace Pelberel.ViewFriendProfile
                         unBlockUserBtn.Enabled = false;
                         RosterManager rosterManager = new RosterManager(_xmppCon);
                         PresenceManager presenceManager = new PresenceManager(_xmppCon);
-                        using (var dbContext = new SQLiteConnection(databasePath, enableWriteAheadLogging: true))
+                        using (var dbContext = new SQLiteConnection(databasePath, true))
                         {
                             var user = dbContext.Table<AddedBuddySQLite>().Where(a=>a.ID==this.selectedFriendId).First();
                             // The row is saved with isBlock true first and ends with isBlock false
@@ -358,7 +359,7 @@ namespace Pelberel.ViewFriendProfile
                 base.OnBackPressed();
                 var tempDatabaseConnection = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal); // Returns the path to the OS folder designated for local SQLite files
                 string databasePath = System.IO.Path.Combine(tempDatabaseConnection, "PelberelUser.db");
-                using (var dbContext = new SQLiteConnection(databasePath, enableWriteAheadLogging: true))
+                using (var dbContext = new SQLiteConnection(databasePath, true))
                 {
                     dbContext.Close();
                     // These calls force collection and run pending finalizers before MainActivity

@@ -31,6 +31,16 @@ namespace Java.Lang
                 HandleTable.SetPeer(value, this);
         }
 
+        public Class Class => Class.FromType(GetType());
+
+        /// <summary>Java's toString: the Java-side object's own text, else CLASS@HASH.</summary>
+        public override string ToString()
+        {
+            var target = HandleTable.Target(handle);
+            if (target != null && target != (object)this) return target.ToString();
+            return Class.Name + "@" + GetHashCode().ToString("x");
+        }
+
         public void Dispose()
         {
             Dispose(true);
