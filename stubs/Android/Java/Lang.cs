@@ -111,6 +111,37 @@ namespace Java.Lang
         public IllegalStateException(string message) : base(message) { }
     }
 
+    [Register("java/lang/InstantiationException", DoNotGenerateAcw = true)]
+    public class InstantiationException : Exception
+    {
+        public InstantiationException(string message) : base(message) { }
+    }
+
+    [Register("java/lang/ClassCastException", DoNotGenerateAcw = true)]
+    public class ClassCastException : RuntimeException
+    {
+        public ClassCastException(string message) : base(message) { }
+    }
+
+    [Register("java/lang/NullPointerException", DoNotGenerateAcw = true)]
+    public class NullPointerException : RuntimeException
+    {
+        public NullPointerException() : base(null) { }
+        public NullPointerException(string message) : base(message) { }
+    }
+
+    [Register("java/lang/NoSuchFieldError", DoNotGenerateAcw = true)]
+    public class NoSuchFieldError : Throwable
+    {
+        public NoSuchFieldError(string message) : base(message) { }
+    }
+
+    [Register("java/lang/AbstractMethodError", DoNotGenerateAcw = true)]
+    public class AbstractMethodError : Throwable
+    {
+        public AbstractMethodError(string message) : base(message) { }
+    }
+
     [Register("java/lang/NoSuchFieldException", DoNotGenerateAcw = true)]
     public class NoSuchFieldException : Exception
     {

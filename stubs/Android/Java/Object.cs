@@ -31,6 +31,23 @@ namespace Java.Lang
                 HandleTable.SetPeer(value, this);
         }
 
+        static readonly Java.Interop.JniPeerMembers _members = new XAPeerMembers("java/lang/Object", typeof(Object));
+
+        public virtual Java.Interop.JniPeerMembers JniPeerMembers => _members;
+        protected virtual IntPtr ThresholdClass => JniPeerMembers.JniPeerType.PeerReference.Handle;
+        protected virtual Type ThresholdType => JniPeerMembers.ManagedPeerType;
+
+        /// <summary>The managed peer of a Java object: the existing one, else one made through the
+        /// (IntPtr, JniHandleOwnership) constructor of its binding (an interface's Invoker).</summary>
+        public static T GetObject<T>(IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+            => (T)Java.Interop.JavaVM.GetObject(handle, typeof(T));
+
+        public static T GetObject<T>(IntPtr jnienv, IntPtr handle, JniHandleOwnership transfer) where T : class, IJavaObject
+            => GetObject<T>(handle, transfer);
+
+        public static Object GetObject(IntPtr handle, JniHandleOwnership transfer, Type type)
+            => (Object)Java.Interop.JavaVM.GetObject(handle, type);
+
         public Class Class => Class.FromType(GetType());
 
         /// <summary>Java's toString: the Java-side object's own text, else CLASS@HASH.</summary>

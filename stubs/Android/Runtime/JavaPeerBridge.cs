@@ -11,8 +11,6 @@ namespace Android.Runtime
         /// that object is an instance of a Java-side stand-in class; false when there is none.
         /// </summary>
         internal static bool TryInvoke(Java.Lang.Object self, string name, string signature, params object[] args)
-        {
-            return false;
-        }
+            => Java.Interop.JavaVM.TryInvoke(self, name, signature, args);
     }
 }
