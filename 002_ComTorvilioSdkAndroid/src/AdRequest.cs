@@ -52,7 +52,7 @@ namespace Com.Torvilio.Sdk.Android
 		}
 
 		[Register (".ctor", "()V", "")]
-		public AdRequest ()
+		public unsafe AdRequest ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// The base constructor was given IntPtr.Zero, so no Java object exists yet unless the

@@ -42,7 +42,7 @@ namespace Com.Torvilio.Sdk.Android
 		}
 
 		[Register (".ctor", "()V", "")]
-		public BaseAdActivity ()
+		public unsafe BaseAdActivity ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Skips creating a Java object when one already backs this instance, such as an

@@ -64,7 +64,7 @@ namespace Com.Torvilio.Sdk.Android
 		}
 
 		[Register (".ctor", "()V", "")]
-		public BuildConfig ()
+		public unsafe BuildConfig ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			if (Handle != IntPtr.Zero)

@@ -45,7 +45,7 @@ namespace Com.Torvilio.Sdk.Android
 		}
 
 		[Register (".ctor", "()V", "")]
-		public InterstitialAdActivity ()
+		public unsafe InterstitialAdActivity ()
 			: base (IntPtr.Zero, JniHandleOwnership.DoNotTransfer)
 		{
 			// Same guard as the base class: an activity created by Android already has a handle.

@@ -21,8 +21,7 @@ namespace Device
                 return 2;
             }
             home ??= Directory.CreateTempSubdirectory("device-home-").FullName;
-            Directory.CreateDirectory(home);
-            Environment.SetEnvironmentVariable("HOME", Path.GetFullPath(home));
+            Shell.SetHome(home);
 
             DeviceHost.Output += Console.WriteLine;
             DeviceHost.Start(Shell.Load(app));

@@ -37,6 +37,20 @@ namespace Device
             return Assembly.LoadFrom(path);
         }
 
+        /// <summary>
+        /// Makes DIR the app's personal folder (HOME). .NET maps SpecialFolder.Personal to the XDG
+        /// documents folder, so that is pointed at DIR as well.
+        /// </summary>
+        public static void SetHome(string dir)
+        {
+            dir = Path.GetFullPath(dir);
+            var config = Path.Combine(dir, ".config");
+            Directory.CreateDirectory(config);
+            File.WriteAllText(Path.Combine(config, "user-dirs.dirs"), "XDG_DOCUMENTS_DIR=\"" + dir + "\"\n");
+            Environment.SetEnvironmentVariable("HOME", dir);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+        }
+
         /// <summary>Runs one command line; false on quit.</summary>
         public static bool Execute(string line)
         {
@@ -159,7 +173,7 @@ namespace Device
             DeviceHost.Print("== " + a.GetType().Name + " \"" + a.Title + "\"");
             if (a.ContentView == null) return;
             var w = new StringWriter();
-            ViewDump.Write(a.ContentView, w, 1);
+            ViewDump.Write(a.ContentView, w, 0);
             foreach (var l in w.ToString().Split('\n', StringSplitOptions.RemoveEmptyEntries))
                 DeviceHost.Print(l.TrimEnd('\r'));
         }

@@ -66,41 +66,50 @@ namespace Java.Interop
 
         // ---- classes ----
 
+        /// <summary>Indexes the Java classes and registered types of assemblies not seen yet.</summary>
         static void Scan()
         {
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+            bool more = true;
+            while (more)
             {
-                lock (gate) { if (!scanned.Add(asm)) continue; }
-                if (asm.IsDynamic) continue;
-                var n = asm.GetName().Name;
-                if (n.StartsWith("System") || n.StartsWith("Microsoft") || n.StartsWith("xunit") || n == "netstandard" || n == "mscorlib") continue;
-                // A binding project embeds its Java library: load it from beside the binding.
-                foreach (var md in asm.GetCustomAttributes<AssemblyMetadataAttribute>().Where(a => a.Key == "JavaLibrary"))
-                    if (!AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == md.Value))
-                        Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(asm.Location), md.Value + ".dll"));
-                Type[] types;
-                try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-                lock (gate)
-                    foreach (var t in types)
-                    {
-                        var sig = t.GetCustomAttribute<JniTypeSignatureAttribute>(false);
-                        if (sig != null) javaTypes[sig.SimpleReference] = t;
-                        var reg = t.GetCustomAttribute<RegisterAttribute>(false);
-                        if (reg != null)
-                        {
-                            if (!registered.TryGetValue(reg.Name, out var l)) registered[reg.Name] = l = new List<Type>();
-                            l.Add(t);
-                        }
-                    }
+                more = false;
+                foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                    more |= Scan(asm);
             }
+        }
+
+        static bool Scan(Assembly asm)
+        {
+            lock (gate) { if (!scanned.Add(asm)) return false; }
+            var n = asm.GetName().Name;
+            if (asm.IsDynamic || n.StartsWith("System") || n.StartsWith("Microsoft") || n.StartsWith("xunit") || n == "netstandard" || n == "mscorlib") return false;
+            // A binding project embeds its Java library: load it from beside the binding.
+            foreach (var md in asm.GetCustomAttributes<AssemblyMetadataAttribute>().Where(a => a.Key == "JavaLibrary"))
+                if (!AppDomain.CurrentDomain.GetAssemblies().Any(a => a.GetName().Name == md.Value))
+                    Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(asm.Location), md.Value + ".dll"));
+            Type[] types;
+            try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+            lock (gate)
+                foreach (var t in types)
+                {
+                    var sig = t.GetCustomAttribute<JniTypeSignatureAttribute>(false);
+                    if (sig != null) javaTypes[sig.SimpleReference] = t;
+                    var reg = t.GetCustomAttribute<RegisterAttribute>(false);
+                    if (reg != null)
+                    {
+                        if (!registered.TryGetValue(reg.Name, out var l)) registered[reg.Name] = l = new List<Type>();
+                        l.Add(t);
+                    }
+                }
+            return true;
         }
 
         /// <summary>The class of that JNI name; an unknown name throws NoClassDefFoundError, as Java does.</summary>
         internal static JniClass FindClass(string name)
         {
             lock (gate) if (classes.TryGetValue(name, out var c)) return c;
+            Scan();
             var cls = MakeClass(name);
-            if (cls == null) { Scan(); cls = MakeClass(name); }
             if (cls == null) throw new Java.Lang.NoClassDefFoundError(name);
             lock (gate) return classes.TryGetValue(name, out var c) ? c : classes[name] = cls;
         }
