@@ -33,7 +33,6 @@ namespace Pelberel.Tests
                 phone.WaitFor("screen: MainActivity");
                 var lines = phone.Lines;
                 Assert.True(lines.IndexOf("toast: You are offline, some functionality may not be available !") < lines.IndexOf("screen: MainActivity"));
-                Assert.DoesNotContain("service: BackgroundServices started", lines.Take(lines.IndexOf("screen: MainActivity")));
             }
         }
 

@@ -39,8 +39,7 @@ namespace Android.Content
     [Register("android/content/ComponentName", DoNotGenerateAcw = true)]
     public sealed class ComponentName : Java.Lang.Object
     {
-        public ComponentName(Context pkg, Type cls) { ClassName = cls.FullName; }
-        public string ClassName { get; }
+        public ComponentName(Context pkg, Type cls) { }
     }
 
     [Register("android/content/Intent", DoNotGenerateAcw = true)]

@@ -49,15 +49,10 @@ namespace Android.App
                     a = queue.Dequeue();
                     running = true;
                 }
-                try
-                {
-                    a();
-                    Settle();
-                }
-                catch (Exception e)
-                {
-                    Crash(e);
-                }
+                try { a(); }
+                catch (Exception e) { Crash(e); }
+                try { Settle(); }
+                catch (Exception e) { Crash(e); }
             }
         }
 
@@ -166,8 +161,8 @@ namespace Android.App
                 resumed = null;
                 foreach (var s in services.Values) s.OnDestroy();
                 services.Clear();
-                shown.Clear();
-                pendingAlarms.Clear();
+                lock (shown) shown.Clear();
+                lock (pendingAlarms) pendingAlarms.Clear();
             });
             WaitIdle();
             Online = true;

@@ -11,9 +11,9 @@ using Android.Runtime;
 namespace Android.App
 {
     [Flags]
-    public enum PendingIntentFlags { OneShot = 0x40000000, NoCreate = 0x20000000, CancelCurrent = 0x10000000, UpdateCurrent = 0x08000000 }
+    public enum PendingIntentFlags { UpdateCurrent = 0x08000000 }
 
-    public enum AlarmType { RtcWakeup = 0, Rtc = 1, ElapsedRealtimeWakeup = 2, ElapsedRealtime = 3 }
+    public enum AlarmType { RtcWakeup = 0 }
 
     /// <summary>A broadcast, or a stack of activities, sent later by the host.</summary>
     [Register("android/app/PendingIntent", DoNotGenerateAcw = true)]

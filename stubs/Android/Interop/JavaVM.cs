@@ -36,7 +36,7 @@ namespace Java.Interop
         }
 
         /// <summary>The Java object of a callable wrapper: forwards each Java call to the managed peer.</summary>
-        public class Forwarder : DispatchProxy
+        internal class Forwarder : DispatchProxy
         {
             internal JniClass Class;
             protected override object Invoke(MethodInfo method, object[] args) => Forward(this, method, args);
@@ -208,9 +208,13 @@ namespace Java.Interop
             catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
-        /// <summary>The managed type to wrap TARGET as TYPE: the binding of its Java class, else TYPE (through its Invoker for an interface or abstract class).</summary>
+        /// <summary>The managed type to wrap TARGET as TYPE: an interface's Invoker (named by its
+        /// [Register]); else the binding of TARGET's Java class, else TYPE (its Invoker if abstract).</summary>
         static Type PeerType(object target, Type type)
         {
+            if (type.IsInterface)
+                return type.Assembly.GetType(type.GetCustomAttribute<RegisterAttribute>(false)?.Connector ?? "")
+                    ?? throw new Java.Lang.ClassCastException(type.FullName);
             for (var t = target.GetType(); t != null; t = t.BaseType)
             {
                 var name = t.GetCustomAttribute<JniTypeSignatureAttribute>(false)?.SimpleReference;
@@ -218,11 +222,6 @@ namespace Java.Interop
                 lock (gate) if (name == null || !registered.TryGetValue(name, out l)) continue;
                 var m = l.Where(c => c.IsClass && !c.IsAbstract && type.IsAssignableFrom(c)).OrderBy(c => c.Name.EndsWith("Invoker")).FirstOrDefault();
                 if (m != null) return m;
-            }
-            if (type.IsInterface)
-            {
-                var invoker = type.GetCustomAttribute<RegisterAttribute>(false)?.Connector;
-                return type.Assembly.GetType(invoker) ?? throw new Java.Lang.ClassCastException(type.FullName);
             }
             return type.IsAbstract ? type.Assembly.GetType(type.FullName + "Invoker") : type;
         }

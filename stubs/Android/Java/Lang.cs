@@ -5,15 +5,9 @@ using Android.Runtime;
 
 namespace Java.Lang
 {
-    [Register("java/lang/CharSequence", "", "Java.Lang.ICharSequenceInvoker")]
+    [Register("java/lang/CharSequence")]
     public interface ICharSequence : IJavaObject
     {
-    }
-
-    [Register("java/lang/Runnable", "", "Java.Lang.IRunnableInvoker")]
-    public interface IRunnable : IJavaObject
-    {
-        void Run();
     }
 
     [Register("java/lang/String", DoNotGenerateAcw = true)]
