@@ -118,8 +118,7 @@ namespace GalmeTix.Tests
             b.SetRefreshTimeSeconds(1);
             b.SetEnableAutoRefresh(true);
             b.LoadAd();
-            Thread.Sleep(1500);
-            Settle();
+            for (int i = 0; i < 100 && log.Count < 2; i++) Settle();
             Assert.True(log.Count >= 2);
             b.Destroy();
             int count = log.Count;
