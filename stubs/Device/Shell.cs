@@ -69,9 +69,7 @@ namespace Device
             }
             catch (Exception e)
             {
-                if (e is TargetInvocationException t && t.InnerException != null) e = t.InnerException;
-                DeviceHost.Print("crash: " + e.GetType().FullName + ": " + e.Message);
-                Console.Error.WriteLine(e);
+                DeviceHost.Crash(e);
             }
             DeviceHost.WaitIdle();
             return true;

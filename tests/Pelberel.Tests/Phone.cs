@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -27,21 +28,14 @@ namespace Pelberel.Tests
         public Phone(int? user = 1, string step = "MainActivity", bool online = true, Action<SQLiteConnection> before = null)
         {
             DeviceHost.Reset();
-            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Home);
+            Device.Shell.SetHome(Home);
             if (user != null)
             {
-                var u = User(user.Value);
+                var seed = Process.Start("python3", new[] { Path.Combine(AppContext.BaseDirectory, "seed.py"), Home, Path.Combine(AppContext.BaseDirectory, "users.json"), user.ToString(), step ?? "" });
+                seed.WaitForExit();
+                Assert.Equal(0, seed.ExitCode);
                 using (var db = new SQLiteConnection(Db))
-                {
-                    db.CreateTable<UserSQLite>();
-                    db.Insert(new UserSQLite { UserSQLiteId = 0, ID = user.Value, EmailAddress = (string)u["EmailAddress"], Jid = (string)u["Jid"], DisplayName = (string)u["DisplayName"], City = (string)u["City"], HoroscoteId = (int)u["HoroscoteID"], GenderId = (int)u["GenderID"], interestGender = 3 - (int)u["GenderID"], RegisterStep = step });
                     before?.Invoke(db);
-                }
-                Helpers.Settings.Token = (string)u["Token"];
-            }
-            else
-            {
-                Helpers.Settings.Token = string.Empty;
             }
             DeviceHost.Online = online;
             DeviceHost.Output += Collect;

@@ -50,7 +50,6 @@ namespace Pelberel.MaintainBubble
         {
             using (var db = new SQLiteConnection(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "PelberelUser.db")))
             {
-                db.CreateTable<MessageHistory>();
                 List<string> bubbles = db.Table<MessageHistory>().Where(a => a.Jid == jid).ToList()
                     .Select(a => (a.IsMe ? "me: " : jid + ": ") + a.Message).ToList();
                 bubbleList.Adapter = new ArrayAdapter<string>(this, Android.Resource.Layout.SimpleListItem1, bubbles);

@@ -57,7 +57,7 @@ namespace Android.App
         }
 
         /// <summary>An exception nobody caught on the UI thread: Android would end the app.</summary>
-        static void Crash(Exception e)
+        public static void Crash(Exception e)
         {
             if (e is TargetInvocationException t && t.InnerException != null) e = t.InnerException;
             Print("crash: " + e.GetType().FullName + ": " + e.Message);

@@ -96,20 +96,6 @@ namespace Android.Widget
         protected LinearLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
     }
 
-    [Register("android/widget/RelativeLayout", DoNotGenerateAcw = true)]
-    public class RelativeLayout : ViewGroup
-    {
-        public RelativeLayout(Context context) : base(context) { }
-        protected RelativeLayout(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
-    [Register("android/widget/ScrollView", DoNotGenerateAcw = true)]
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context) : base(context) { }
-        protected ScrollView(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer) { }
-    }
-
     [Register("android/widget/AdapterView", DoNotGenerateAcw = true)]
     public abstract class AdapterView : ViewGroup
     {
