@@ -50,6 +50,27 @@ namespace Pelberel.Tests
         }
 
         [Fact]
+        public void AfterDetailsAddFriendTakesTheFirstCardOnScreen()
+        {
+            using (var phone = new Phone())
+            {
+                Phone.Until(() => phone.Do("screen").Contains("page 0/3 \"Anna Keller\""));
+                Phone.Until(() => BackgroundServices._xmppCon.Authenticated);
+                phone.Do("swipe viewpager2 1");
+                phone.Do("tap suggestInfoBtn");
+                phone.Do("back");
+                Assert.Contains("page 0/3 \"Anna Keller\"", phone.Do("screen"));
+                phone.Do("tap addFdBtn");
+                phone.WaitFor("toast: Added to your contact list! ");
+                Assert.Equal(new[] { 2 }, phone.Query(db => db.Table<AddedBuddySQLite>().ToList()).Select(b => b.ID));
+                var http = new HttpClient();
+                http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)Phone.User(1)["Token"]);
+                var men = JArray.Parse(http.GetStringAsync(WebApi.RestfulLoginCredentials.URL + "api/users/31").Result);
+                Assert.Equal(new[] { 2 }, men.First(u => (int)u["ID"] == 1)["UserContacts"].Select(c => (int)c));
+            }
+        }
+
+        [Fact]
         public void RefreshShowsAFreshList()
         {
             using (var phone = new Phone())

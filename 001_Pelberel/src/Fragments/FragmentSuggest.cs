@@ -80,7 +80,8 @@ namespace Pelberel.Fragments
 
 
             // The selected page index is kept so the details and add buttons act on the card that
-            // is on screen. It starts at 0 until the user swipes.
+            // is on screen. It starts at 0 with each new pager until the user swipes.
+            viewPagerPosition = 0;
             viewPager.PageSelected += (vpsender, ee) =>
             {
                 viewPagerPosition = viewPager.CurrentItem;

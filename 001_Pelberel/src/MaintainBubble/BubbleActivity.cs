@@ -33,7 +33,9 @@ namespace Pelberel.MaintainBubble
             FindViewById<Button>(Resource.Id.bubbleSendBtn).Click += (sender, e) =>
             {
                 var connection = BackgroundServices.XmppWrapper?.XmppCon;
-                if (string.IsNullOrEmpty(messageText.Text) || connection == null)
+                if (string.IsNullOrEmpty(messageText.Text))
+                    return;
+                if (connection == null)
                 {
                     Toast.MakeText(this, "Your network connection has error!", ToastLength.Long).Show();
                     return;
