@@ -13,6 +13,15 @@ namespace Pelberel.Tests
     /// <summary>The jobs that go through the web API stand-in at 127.0.0.1:5080.</summary>
     public class WebApiJobTests
     {
+        /// <summary>The contact IDs the web API holds for user 1, from api/users/31 (the users of gender 1).</summary>
+        static IEnumerable<int> DanielsContactsOnTheServer()
+        {
+            var http = new HttpClient();
+            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)Phone.User(1)["Token"]);
+            var men = JArray.Parse(http.GetStringAsync(WebApi.RestfulLoginCredentials.URL + "api/users/31").Result);
+            return men.First(u => (int)u["ID"] == 1)["UserContacts"].Select(c => (int)c);
+        }
+
         [Fact]
         public void TheFirstSuggestionsLeaveOutAddedContacts()
         {
@@ -63,10 +72,7 @@ namespace Pelberel.Tests
                 phone.Do("tap addFdBtn");
                 phone.WaitFor("toast: Added to your contact list! ");
                 Assert.Equal(new[] { 2 }, phone.Query(db => db.Table<AddedBuddySQLite>().ToList()).Select(b => b.ID));
-                var http = new HttpClient();
-                http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)Phone.User(1)["Token"]);
-                var men = JArray.Parse(http.GetStringAsync(WebApi.RestfulLoginCredentials.URL + "api/users/31").Result);
-                Assert.Equal(new[] { 2 }, men.First(u => (int)u["ID"] == 1)["UserContacts"].Select(c => (int)c));
+                Assert.Equal(new[] { 2 }, DanielsContactsOnTheServer());
             }
         }
 
@@ -96,10 +102,7 @@ namespace Pelberel.Tests
                 Assert.Equal("Anna Keller", phone.Query(db => db.Get<AddedBuddySQLite>(2)).DisplayName);
                 Assert.Equal(new[] { "Italian", "Greek" }, phone.Query(db => db.Table<AddedBuddyCuisineSQLite>().Where(c => c.AddedBuddyID == 2).ToList()).Select(c => c.CuisineNames));
                 Assert.Equal(new[] { "Painting", "Music" }, phone.Query(db => db.Table<AddedBuddyInterestSQLite>().Where(c => c.AddedBuddyID == 2).ToList()).Select(c => c.InterestName));
-                var http = new HttpClient();
-                http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", (string)Phone.User(1)["Token"]);
-                var men = JArray.Parse(http.GetStringAsync(WebApi.RestfulLoginCredentials.URL + "api/users/31").Result);
-                Assert.Contains(2, men.First(u => (int)u["ID"] == 1)["UserContacts"].Select(c => (int)c));
+                Assert.Contains(2, DanielsContactsOnTheServer());
                 Phone.Until(() => Xmpp.Roster("daniel").Contains("anna@chat.example"));
             }
         }
