@@ -35,9 +35,7 @@ namespace Pelberel
 					var item = menuView.GetChildAt(i) as BottomNavigationItemView;
 					if (item != null)
 					{
-						// Item shifting is always turned off here; enableItemShiftMode is not
-						// read.
-						item.SetShiftingMode(false);
+						item.SetShiftingMode(enableItemShiftMode);
 						// set once again checked value, so view will be updated
 						item.SetChecked(item.ItemData.IsChecked);
 					}

@@ -20,6 +20,11 @@ namespace Pelberel
     [Activity(Label = "DateLove", Theme = "@style/MyTheme.Splash", MainLauncher = true, ScreenOrientation = ScreenOrientation.Portrait, NoHistory = true)]
     public partial class MainLaucherActivity : Activity
     {
+        /// <summary>
+        /// Starts BackgroundServices every 15 minutes; held here so that it is not collected.
+        /// </summary>
+        static Timer backgroundServiceTimer;
+
         protected override void OnCreate(Bundle savedInstanceState)
         {
             base.OnCreate(savedInstanceState);
@@ -81,12 +86,11 @@ namespace Pelberel
                             using (var db = new SQLiteConnection(Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "PelberelUser.db")))
                             {
                                 db.Table<UserSQLite>();
-                                // Reads the row with primary key 0; Get throws when no such row
-                                // exists, and the throw stays inside the faulted continuation
-                                // rather than the catch blocks below.
-                                var userInfo = db.Get<UserSQLite>(0);
+                                // Reads the row with primary key 0; Find gives null when no such
+                                // row exists, and the user then goes to the welcome screen.
+                                var userInfo = db.Find<UserSQLite>(0);
                                 var registerStep = string.Empty;
-                                if (userInfo.RegisterStep != null)
+                                if (userInfo?.RegisterStep != null)
                                 {
                                     registerStep = userInfo.RegisterStep;
                                 }
@@ -142,10 +146,9 @@ namespace Pelberel
                                             // BackgroundServices each time.
                                             TimeSpan startTimeSpan = TimeSpan.Zero;
                                             TimeSpan periodTimeSpan = TimeSpan.FromMinutes(15);
-                                            // The timer is held only by this local variable, so
-                                            // nothing here keeps it referenced after OnResume
-                                            // returns.
-                                            var timer = new Timer(((state) =>
+                                            // A timer from an earlier launch is replaced.
+                                            backgroundServiceTimer?.Dispose();
+                                            backgroundServiceTimer = new Timer(((state) =>
                                             {
                                                 Intent backgroundService = new Intent(this, typeof(BackgroundServices));
                                                 StartService(backgroundService);

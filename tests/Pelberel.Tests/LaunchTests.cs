@@ -23,6 +23,9 @@ namespace Pelberel.Tests
             foreach (var (step, screen) in steps)
                 using (var phone = new Phone(step: step))
                     phone.WaitFor("screen: " + screen);
+            // A token with no user row (the user data cleared) goes to the welcome screen too.
+            using (var phone = new Phone(before: db => db.DeleteAll<UserSQLite>()))
+                phone.WaitFor("screen: WelcomeActivity");
         }
 
         [Fact]

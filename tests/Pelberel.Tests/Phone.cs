@@ -82,6 +82,21 @@ namespace Pelberel.Tests
             }
         }
 
+        /// <summary>BackgroundServices' chat wrapper (null: the app has no chat connection).</summary>
+        public static Pelberel.Xmpp.ReconnectXmppWrapper Wrapper
+        {
+            get => (Pelberel.Xmpp.ReconnectXmppWrapper)WrapperProperty.GetValue(null);
+            set => WrapperProperty.SetValue(null, value);
+        }
+
+        static readonly System.Reflection.PropertyInfo WrapperProperty = typeof(Services.BackgroundServices).GetProperty("XmppWrapper", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+
+        /// <summary>Waits until the launch's two service starts are done and the chat wrapper is logged in.</summary>
+        public void WaitForChat()
+        {
+            Until(() => Lines.Count(l => l == "service: BackgroundServices started") >= 2 && Wrapper?.OnLogin == true);
+        }
+
         public T Query<T>(Func<SQLiteConnection, T> read)
         {
             using (var db = new SQLiteConnection(Db)) return read(db);

@@ -85,9 +85,22 @@ namespace Pelberel.Tests
                 Assert.Contains("FloatingActionButton #blockUserFloatingBtnId invisible", phone.Do("screen"));
                 Assert.Contains("toast: Unblocked!", phone.Do("tap unMuteUserFloatingBtnId"));
                 Assert.False(phone.Query(db => db.Get<AddedBuddySQLite>(2).isBlock));
+                // Each button is enabled again when it shows once more.
+                Assert.DoesNotContain("disabled", phone.Do("screen"));
+                phone.Do("tap blockUserFloatingBtnId");
+                Assert.DoesNotContain("disabled", phone.Do("screen"));
+                phone.Do("tap unMuteUserFloatingBtnId");
 
                 phone.Do("offline");
                 Assert.Contains("toast: Your network connection has error!", phone.Do("tap blockUserFloatingBtnId"));
+
+                // An unblock that fails (the contact is gone) closes its dialog and says so.
+                phone.Do("online");
+                phone.Do("tap blockUserFloatingBtnId");
+                phone.Query(db => db.Delete<AddedBuddySQLite>(2));
+                var failed = phone.Do("tap unMuteUserFloatingBtnId");
+                Assert.Contains("dialog: dismissed\ntoast: Something went wrong, please try again later !", failed);
+                Assert.DoesNotContain("crash:", failed);
                 Assert.Contains("screen: MainActivity", phone.Do("back"));
             }
         }
@@ -105,6 +118,17 @@ namespace Pelberel.Tests
         }
 
         [Fact]
+        public void AConnectivityChangeStartsTheServiceAnHourLater()
+        {
+            using (var phone = new Phone(user: null))
+            {
+                phone.WaitFor("screen: WelcomeActivity");
+                Assert.Contains("alarm: ScheduleRefreshReceiver in 3600 s", phone.Do("broadcast android.net.conn.CONNECTIVITY_CHANGE"));
+                Assert.Contains("service: BackgroundServices started", phone.Do("alarm"));
+            }
+        }
+
+        [Fact]
         public void MoreAboutOpensTheTermsAndTheStudioPage()
         {
             using (var phone = new Phone(online: false))
@@ -116,7 +140,7 @@ namespace Pelberel.Tests
                 Assert.Contains("screen: MainActivity", phone.Do("back"));
                 phone.Do("menu menu_more");
                 Assert.Contains("screen: BrareNexActivity", phone.Do("tap MotivwebView"));
-                Assert.Contains("url=www.studio-web.example scale=210", phone.Do("screen"));
+                Assert.Contains("url=https://www.studio-web.example scale=210", phone.Do("screen"));
                 Assert.Contains("screen: MainActivity", phone.Do("back"));
             }
         }

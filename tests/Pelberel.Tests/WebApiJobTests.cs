@@ -94,7 +94,9 @@ namespace Pelberel.Tests
             using (var phone = new Phone())
             {
                 Phone.Until(() => phone.Do("screen").Contains("page 0/3 \"Anna Keller\""));
-                Phone.Until(() => BackgroundServices._xmppCon.Authenticated);
+                // With no chat connection, adding starts the service and waits for its login.
+                phone.WaitForChat();
+                Phone.Wrapper = null;
                 phone.Do("tap addFdBtn");
                 phone.WaitFor("toast: Added to your contact list! ");
                 Phone.Until(() => phone.Do("screen").Contains("page 0/2 \"Berta Lang\""));
@@ -118,6 +120,26 @@ namespace Pelberel.Tests
         }
 
         [Fact]
+        public void TheServiceOutlivesAServerItCannotReach()
+        {
+            var url = WebApi.RestfulLoginCredentials.URL;
+            WebApi.RestfulLoginCredentials.URL = "http://127.0.0.1:1/";
+            try
+            {
+                using (var phone = new Phone())
+                {
+                    phone.WaitFor("service: BackgroundServices started");
+                    phone.Do("wait 1500");
+                    Assert.IsType<MainActivity>(Android.App.DeviceHost.Current);
+                }
+            }
+            finally
+            {
+                WebApi.RestfulLoginCredentials.URL = url;
+            }
+        }
+
+        [Fact]
         public void AMessageFromAnUnknownSenderStoresItAndNotifies()
         {
             using (var phone = new Phone())
@@ -136,14 +158,22 @@ namespace Pelberel.Tests
             using (var phone = new Phone(online: false))
             {
                 phone.WaitFor("screen: MainActivity");
-                Assert.Contains("toast: Your network connection has error!", phone.Do("start UploadNewPasswordActivity Password=Secret1! ConfirmPassword=Secret1!"));
+                Assert.Contains("dialog: dismissed\ntoast: Your network connection has error!", phone.Do("start UploadNewPasswordActivity Password=Secret1! ConfirmPassword=Secret1!"));
+                Assert.NotNull(Android.App.DeviceHost.Current.ContentView);
                 phone.Do("online");
                 phone.Do("start UploadNewPasswordActivity Password=Secret1! ConfirmPassword=Other2!");
-                phone.Do("wait 1000");
+                phone.WaitFor("toast: Something went wrong, please try again later !");
                 Assert.DoesNotContain(phone.Lines, l => l.StartsWith("toast: Your Password"));
                 phone.Do("start UploadNewPasswordActivity Password=DanielPass1! ConfirmPassword=DanielPass1!");
                 phone.WaitFor("toast: Your Password is changed! ");
                 phone.WaitFor("screen: WelcomeActivity");
+
+                // With no user row there is no email to send: the user is told, and the app runs on.
+                phone.Query(db => db.DeleteAll<UserSQLite>());
+                var from = phone.Lines.Count;
+                phone.Do("start UploadNewPasswordActivity Password=DanielPass1! ConfirmPassword=DanielPass1!");
+                Phone.Until(() => phone.Lines.Skip(from).Contains("toast: Something went wrong, please try again later !"));
+                Assert.DoesNotContain(phone.Lines, l => l.StartsWith("crash:"));
             }
         }
     }

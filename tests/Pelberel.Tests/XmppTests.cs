@@ -46,11 +46,11 @@ namespace Pelberel.Tests
                 phone.Do("start ViewFriendProfileActivity SelectedFriendJid=berta selectedFriendId=3 SelectedFriendDisplayName=Berta");
                 phone.Do("tap unMuteUserFloatingBtnId");
                 Phone.Until(() => Xmpp.Roster("daniel").Contains("berta@chat.example"));
-                // Block removes the item, then its subscribe request makes the server add it back:
-                // two roster changes.
-                var before = Xmpp.RosterVersion("daniel");
                 phone.Do("tap blockUserFloatingBtnId");
-                Phone.Until(() => Xmpp.RosterVersion("daniel") == before + 2);
+                Phone.Until(() => !Xmpp.Roster("daniel").Contains("berta@chat.example"));
+                // The unsubscribe that follows the removal does not add the contact back.
+                phone.Do("wait 500");
+                Assert.DoesNotContain("berta@chat.example", Xmpp.Roster("daniel"));
             }
         }
 
@@ -73,6 +73,24 @@ namespace Pelberel.Tests
                 phone.Do("tap bubbleSendBtn");
                 Assert.Contains("[1] me: Hi Anna", phone.Do("screen"));
                 Phone.Until(() => { lock (anna.Received) return anna.Received.Any(m => m.Body == "Hi Anna" && m.From.User == "daniel"); });
+
+                // A message saved again under the id of the last one is not stored twice.
+                BackgroundServices.SaveMessage("Once", false, true, "anna", "m1");
+                BackgroundServices.SaveMessage("Once", false, true, "anna", "m1");
+                Assert.Single(phone.Query(db => db.Table<MessageHistory>().Where(m => m.Message == "Once").ToList()));
+            }
+        }
+
+        [Fact]
+        public void AStickyRestartLogsInAgain()
+        {
+            using (var phone = new Phone())
+            {
+                phone.WaitForChat();
+                var before = Phone.Wrapper;
+                // Android restarts a sticky service with a null intent.
+                Android.App.DeviceHost.Run(() => new BackgroundServices().OnStartCommand(null, Android.App.StartCommandFlags.Retry, 1));
+                Phone.Until(() => Phone.Wrapper != before && Phone.Wrapper.OnLogin);
             }
         }
 

@@ -65,9 +65,8 @@ namespace Pelberel.Adapters
                     }
                     catch (Exception exx)
                     {
-                        // When the image bytes fail to decode, this returns null and the photo is
-                        // not shown.
-                        return null;
+                        // When the image bytes fail to decode, the row is still shown, without
+                        // the photo.
                     }
                 }
                 else
@@ -79,11 +78,11 @@ namespace Pelberel.Adapters
                 // changed after binding can show a different friend or go out of range.
                 contactImage.Click += ((sender, e) =>
                 {
-                        // Casting to object and calling ToString throws when the value is null, so
-                        // a friend with no Jid or name never opens the profile.
-                        string selectedFriendJid = ((object)items[position].Jid).ToString();
+                        // A friend with no Jid or name passes null, which the profile screen shows
+                        // as "Data not available".
+                        string selectedFriendJid = ((object)items[position].Jid)?.ToString();
                     string fdId = ((object)items[position].ID).ToString();
-                    string friendName = ((object)items[position].DisplayName).ToString();
+                    string friendName = ((object)items[position].DisplayName)?.ToString();
 
                     Intent viewFriendProfileIntent = new Intent(context, typeof(ViewFriendProfileActivity));
                     viewFriendProfileIntent.PutExtra("SelectedFriendJid", selectedFriendJid);

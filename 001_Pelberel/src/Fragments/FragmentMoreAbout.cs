@@ -42,7 +42,7 @@ namespace Pelberel.Fragments
                 imageviewid.SetMaxHeight(50);
 
                 TextView textView = view.FindViewById<TextView>(Resource.Id.termsTxt);
-                textView.PaintFlags = PaintFlags.UnderlineText;
+                textView.PaintFlags |= PaintFlags.UnderlineText;
                 // The handler is attached on every OnCreateView, and each new view gets its own
                 // subscription.
                 textView.Click += (object sender, EventArgs e) =>

@@ -265,6 +265,7 @@ namespace Pelberel.Fragments
                               catch (Exception)
                               {
 
+                                  progress.Dismiss();
                                   string Toastmessage = "Something went wrong, please try again later !";
                                   Toast.MakeText(Activity, Toastmessage, ToastLength.Long).Show();
 
@@ -336,7 +337,6 @@ namespace Pelberel.Fragments
 
 
                             Intent intent = new Intent(this.Activity, typeof(MainActivity));
-                            StartActivity(intent);
                             StartActivity(intent);
                         }
                         catch (Exception)
@@ -424,7 +424,7 @@ namespace Pelberel.Fragments
         {
             try
             {
-                var http = new HttpClient();
+                using var http = new HttpClient();
                 http.DefaultRequestHeaders.Authorization =
                       new AuthenticationHeaderValue("Bearer", Token);
                 http.MaxResponseContentBufferSize = 999999999;
@@ -568,7 +568,7 @@ namespace Pelberel.Fragments
         {
             try
             {
-                if (XmppWrapper.XmppCon != null)
+                if (XmppWrapper?.XmppCon != null)
                 {
                     var rosterManager = new agsXMPP.protocol.iq.roster.RosterManager(XmppWrapper.XmppCon);
                     var presenceManager = new agsXMPP.protocol.client.PresenceManager(XmppWrapper.XmppCon);
@@ -630,8 +630,9 @@ namespace Pelberel.Fragments
         }
 
         /// <summary>
-        /// The service is started first. If XmppCon is still null right after that, only a network
-        /// toast is shown and the contact is not subscribed in chat.
+        /// The service is started first and its login is waited for, up to 10 s. If XmppCon is
+        /// still null after that, only a network toast is shown and the contact is not subscribed
+        /// in chat.
         /// </summary>
         private async Task XMPPAddRoster(ViewPager viewPager, string databasePath, SuggestFdWebApi suggestFd, string Token)
         {
@@ -639,8 +640,12 @@ namespace Pelberel.Fragments
             {
                 Intent intent = new Intent(this.Activity, typeof(BackgroundServices));
                 Activity.StartService(intent);
+                for (int i = 0; i < 100 && XmppWrapper?.OnLogin != true; i++)
+                {
+                    await Task.Delay(100);
+                }
 
-                if (XmppWrapper.XmppCon != null)
+                if (XmppWrapper?.XmppCon != null)
                 {
                     var rosterManager = new agsXMPP.protocol.iq.roster.RosterManager(XmppWrapper.XmppCon);
                     var presenceManager = new agsXMPP.protocol.client.PresenceManager(XmppWrapper.XmppCon);
@@ -706,8 +711,6 @@ namespace Pelberel.Fragments
                 {
                     var databasePath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "PelberelUser.db");
 
-                    HttpClient http;
-
                     using (var dbSuggest = new SQLiteConnection(databasePath, true))
                     {
                         // The local user row is read with primary key 0. interestGender.Value
@@ -727,7 +730,7 @@ namespace Pelberel.Fragments
                         uri = string.Format("{0}/{1}", RestfulLoginCredentials.URL + "api/users", 32);
                     }
 
-                    http = new HttpClient();
+                    using HttpClient http = new HttpClient();
                     http.DefaultRequestHeaders.Authorization =
                         new AuthenticationHeaderValue("Bearer", Token);
 

@@ -17,9 +17,7 @@ namespace Pelberel.MaintainMoreAbout
                 SetContentView(Resource.Layout.BrareNexLayout);
 
                 WebView webView3 = FindViewById<WebView>(Resource.Id.WebView3);
-                    // The address has no scheme, so LoadUrl receives it as given instead of as an
-                    // http or https URL.
-                    webView3.LoadUrl("www.studio-web.example");
+                    webView3.LoadUrl("https://www.studio-web.example");
                     // An initial scale of 210 is a percentage, so the page starts at 2.1 times its
                     // size.
                     webView3.SetInitialScale(210);

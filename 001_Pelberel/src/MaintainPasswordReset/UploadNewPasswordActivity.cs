@@ -25,14 +25,14 @@ namespace Pelberel.MaintainPasswordReset
     public partial class UploadNewPasswordActivity : Activity
     {
         /// <summary>
-        /// Created in OnResume and shown with cancel disabled; no shown path dismisses it, so it
-        /// stays on screen until the activity is destroyed.
+        /// Created in OnResume and shown with cancel disabled; it is dismissed once the reset has
+        /// an answer, or at once without a network.
         /// </summary>
         private ProgressDialog progressDia;
 
-        public override void OnCreate(Bundle bundle , PersistableBundle persistentBundle)
+        protected override void OnCreate(Bundle bundle)
         {
-            base.OnCreate(bundle,persistentBundle);
+            base.OnCreate(bundle);
             SetContentView(Resource.Layout.UploadPasswordLayout);
 
         }
@@ -52,6 +52,7 @@ namespace Pelberel.MaintainPasswordReset
                 if (!CheckInternetConnection())
                 {
                     //Your network connection has error
+                    progressDia.Dismiss();
                     string message = "Your network connection has error!";
                     Toast.MakeText(this, message, ToastLength.Long).Show();
                     return;
@@ -63,13 +64,14 @@ namespace Pelberel.MaintainPasswordReset
                 string confirmPassword = Intent.GetStringExtra("ConfirmPassword")??"Data not available";
 
 
-                // The lambda is an async void delegate, so the Task completes at the first await
-                // and exceptions inside it are not observed through asynctask.
+                // The lambda is an async void delegate, so the Task completes at the first await.
+                // It runs on the UI thread, where the awaits come back to for the toast and the
+                // activity start.
                 Task asynctask = new Task(async () =>
                {
                    await WebApiResetPasswordAsync(password, confirmPassword).ConfigureAwait(true);
                });
-                asynctask.Start();
+                asynctask.Start(TaskScheduler.FromCurrentSynchronizationContext());
                
 
             }
@@ -82,35 +84,35 @@ namespace Pelberel.MaintainPasswordReset
         }
         /// <summary>
         /// Reads the single stored user's email and posts it with both passwords; on success it
-        /// toasts and opens WelcomeActivity, otherwise nothing is shown.
+        /// toasts and opens WelcomeActivity, otherwise it toasts that something went wrong.
         /// </summary>
         public async Task WebApiResetPasswordAsync(string password,string confirmPassword)
         {
-            //crnt logged in user email id is extracted from UserTable
-
-            var dbContext = new SQLiteConnection(Path.Combine(global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.Personal), "PelberelUser.db"), true);
-            var pigoutuser = dbContext.Table<UserSQLite>();
-
-            // Single() throws when the user table is empty or holds more than one row; this call
-            // sits outside the try below, so that exception is not logged here.
-            string toSendMailAddress = pigoutuser.Select(users => users).Single().EmailAddress;
-
-            HttpClient httpclientObj = new HttpClient();
-            
-
-            SetPasswordBindingModel setpasswordbindObj = new SetPasswordBindingModel()
-            {
-                Email = toSendMailAddress,
-                Password = password,
-                ConfirmPassword = confirmPassword,
-                IsResetPassword = true
-
-            };
-
-         
             try
             {
-                HttpClient client = new HttpClient();
+                //crnt logged in user email id is extracted from UserTable
+
+                using var dbContext = new SQLiteConnection(Path.Combine(global::System.Environment.GetFolderPath(global::System.Environment.SpecialFolder.Personal), "PelberelUser.db"), true);
+                var pigoutuser = dbContext.Table<UserSQLite>();
+
+                // Single() throws when the user table is empty or holds more than one row; the
+                // catch below then tells the user.
+                string toSendMailAddress = pigoutuser.Select(users => users).Single().EmailAddress;
+
+                using HttpClient httpclientObj = new HttpClient();
+
+
+                SetPasswordBindingModel setpasswordbindObj = new SetPasswordBindingModel()
+                {
+                    Email = toSendMailAddress,
+                    Password = password,
+                    ConfirmPassword = confirmPassword,
+                    IsResetPassword = true
+
+                };
+
+
+                using HttpClient client = new HttpClient();
                
 
                 var json = JsonConvert.SerializeObject(setpasswordbindObj);
@@ -122,11 +124,9 @@ namespace Pelberel.MaintainPasswordReset
                 var content = new StringContent(json, Encoding.UTF8, "application/json");
                 // ConfigureAwait(true) keeps the continuation on the captured context, so the
                 // Toast and StartActivity after it depend on that context.
-                var response = await client.PostAsync(requestUri,content).ConfigureAwait(true);
+                using var response = await client.PostAsync(requestUri,content).ConfigureAwait(true);
+                progressDia.Dismiss();
 
-                
-                // Non-success status codes fall through silently, with no message and no log
-                // entry.
                 if (response.IsSuccessStatusCode)
                 {
                     //message sent successfully
@@ -140,12 +140,19 @@ namespace Pelberel.MaintainPasswordReset
                     Intent intentService = new Intent(this, typeof(WelcomeActivity));
                     StartActivity(intentService);
                 }
+                else
+                {
+                    string message = "Something went wrong, please try again later !";
+                    Toast.MakeText(this, message, ToastLength.Long).Show();
+                }
                 
             }
             catch (Exception e)
             {
+                progressDia.Dismiss();
                 Log.Error("Pelberel", "Loading Activity:OnResume()" + e.Message);
-
+                string message = "Something went wrong, please try again later !";
+                Toast.MakeText(this, message, ToastLength.Long).Show();
             }
         }
     }

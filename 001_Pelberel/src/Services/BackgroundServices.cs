@@ -43,6 +43,14 @@ namespace Pelberel.Services
 
         public static bool _wait;
 
+        /// <summary>
+        /// The contact refresh and XMPP connect timers. Held here so that they are not collected,
+        /// and each start replaces the one it makes instead of adding another.
+        /// </summary>
+        static Timer timerForAddedBuddy;
+        static Timer timer;
+        static Timer timerForLogin;
+
 
         #region XMPP Event Handling Background
 
@@ -69,6 +77,8 @@ namespace Pelberel.Services
         {
             try
             {
+                // The IntentService base hands the intent to OnHandleIntent.
+                base.OnStartCommand(intent, flags, startId);
 
                 this.resultIntent = new Intent(Android.App.Application.Context, typeof(BubbleActivity));
 
@@ -80,106 +90,116 @@ namespace Pelberel.Services
 
                     // System.Threading.Timer fires again whether or not the last callback has
                     // finished, so refreshes may overlap.
-                    var timerForAddedBuddy = new Timer(async e =>
+                    timerForAddedBuddy?.Dispose();
+                    timerForAddedBuddy = new Timer(async e =>
                     {
-                        var token = Helpers.Settings.Token;
-                        string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "PelberelUser.db");
-
-                        using (var sqlCon = new SQLiteConnection(path, storeDateTimeAsTicks: true))
+                        try
                         {
-                            // Forcing a collection and waiting for finalizers lets unreachable
-                            // connection objects finalize before the refresh opens its own
-                            // connection.
-                            sqlCon.Close();
-                            GC.Collect();
-                            GC.WaitForPendingFinalizers();
-                        }
+                            var token = Helpers.Settings.Token;
+                            string path = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "PelberelUser.db");
 
-                        using (var dbBackground = new SQLiteConnection(path, storeDateTimeAsTicks: true))
-                        {
-
-                            // The request body is the ids of contacts held in memory by
-                            // FragmentContacts, e.g. ids 3 and 7 become [3,7]. An empty list still
-                            // posts [].
-                            List<int> addedBuddyId = new List<int>();
-
-                            foreach (var el in FragmentContacts.addedBuddiesStatic)
+                            using (var sqlCon = new SQLiteConnection(path, storeDateTimeAsTicks: true))
                             {
-                                addedBuddyId.Add(el.ID);
+                                // Forcing a collection and waiting for finalizers lets unreachable
+                                // connection objects finalize before the refresh opens its own
+                                // connection.
+                                sqlCon.Close();
+                                GC.Collect();
+                                GC.WaitForPendingFinalizers();
                             }
 
-                            // add id via api
-
-                            using (var request = new HttpClient())
+                            using (var dbBackground = new SQLiteConnection(path, storeDateTimeAsTicks: true))
                             {
 
-                                request.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-                                // The limit is 999999999 bytes, just under 10^9, because responses
-                                // carry profile image bytes.
-                                request.MaxResponseContentBufferSize = 999999999;
+                                // The request body is the ids of contacts held in memory by
+                                // FragmentContacts, e.g. ids 3 and 7 become [3,7]. An empty list still
+                                // posts [].
+                                List<int> addedBuddyId = new List<int>();
 
-                                var serializedContactList = JsonConvert.SerializeObject(addedBuddyId);
-                                // The format string has no placeholders, so the path is appended
-                                // directly and URL must end with a slash.
-                                var url = new Uri(String.Format(RestfulLoginCredentials.URL + "api/contactDetails", string.Empty));
+                                foreach (var el in FragmentContacts.addedBuddiesStatic)
+                                {
+                                    addedBuddyId.Add(el.ID);
+                                }
 
+                                // add id via api
 
-                                var jsonContent = new StringContent(serializedContactList, Encoding.UTF8, "application/json");
-                                var response = await request.PostAsync(url, jsonContent);
-
-                                Log.Info("Pelberel", this.Class.ToString() + "Restful response: " + response.ToString());
-
-
-                                if (response.IsSuccessStatusCode)
+                                using (var request = new HttpClient())
                                 {
 
-                                    var addedBuddyResult = new List<AddedBuddyWebApi>();
-                                    // .Result blocks the timer thread until the body is read. A
-                                    // JSON null gives null, and the Count below then throws into
-                                    // the catch.
-                                    addedBuddyResult = JsonConvert.DeserializeObject<List<AddedBuddyWebApi>>(response.Content.ReadAsStringAsync().Result);
+                                    request.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+                                    // The limit is 999999999 bytes, just under 10^9, because responses
+                                    // carry profile image bytes.
+                                    request.MaxResponseContentBufferSize = 999999999;
 
-                                    var tableInfo = dbBackground.GetTableInfo("AddedBuddyWebApi");
+                                    var serializedContactList = JsonConvert.SerializeObject(addedBuddyId);
+                                    // The format string has no placeholders, so the path is appended
+                                    // directly and URL must end with a slash.
+                                    var url = new Uri(String.Format(RestfulLoginCredentials.URL + "api/contactDetails", string.Empty));
 
-                                    if (!tableInfo.Any())
+
+                                    var jsonContent = new StringContent(serializedContactList, Encoding.UTF8, "application/json");
+                                    var response = await request.PostAsync(url, jsonContent);
+
+                                    Log.Info("Pelberel", this.Class.ToString() + "Restful response: " + response.ToString());
+
+
+                                    if (response.IsSuccessStatusCode)
                                     {
-                                        dbBackground.CreateTable<AddedBuddySQLite>();
-                                    }
 
-                                    try
-                                    {
-                                        // Only existing rows change: UpdateAddedBuddy never
-                                        // inserts, so contacts not yet stored are not added here.
-                                        if (addedBuddyResult.Count > 0)
+                                        var addedBuddyResult = new List<AddedBuddyWebApi>();
+                                        // .Result blocks the timer thread until the body is read. A
+                                        // JSON null gives null, and the Count below then throws into
+                                        // the catch.
+                                        addedBuddyResult = JsonConvert.DeserializeObject<List<AddedBuddyWebApi>>(response.Content.ReadAsStringAsync().Result);
+
+                                        var tableInfo = dbBackground.GetTableInfo("AddedBuddyWebApi");
+
+                                        if (!tableInfo.Any())
                                         {
-                                            foreach (var user in addedBuddyResult)
+                                            dbBackground.CreateTable<AddedBuddySQLite>();
+                                        }
+
+                                        try
+                                        {
+                                            // Only existing rows change: UpdateAddedBuddy never
+                                            // inserts, so contacts not yet stored are not added here.
+                                            if (addedBuddyResult.Count > 0)
                                             {
-                                                UpdateAddedBuddy(user);
+                                                foreach (var user in addedBuddyResult)
+                                                {
+                                                    UpdateAddedBuddy(user);
+
+                                                }
+
 
                                             }
 
-
                                         }
+                                        catch (Exception w)
+                                        {
+                                            string text = "Something went wrong, please try again later !";
+                                            Toast.MakeText(this, text, ToastLength.Long).Show();
+                                            // Returning skips Commit and Close, but the using block
+                                            // still disposes the connection.
+                                            return;
+                                        }
+                                    }
 
-                                    }
-                                    catch (Exception w)
-                                    {
-                                        string text = "Something went wrong, please try again later !";
-                                        Toast.MakeText(this, text, ToastLength.Long).Show();
-                                        // Returning skips Commit and Close, but the using block
-                                        // still disposes the connection.
-                                        return;
-                                    }
+                                    dbBackground.Commit();
+                                    dbBackground.Close();
                                 }
 
-                                dbBackground.Commit();
-                                dbBackground.Close();
+
                             }
 
 
                         }
-
-
+                        catch (Exception r)
+                        {
+                            // A lost connection or a failed write ends this refresh only; the
+                            // next one runs at the next tick.
+                            Log.Error("Pelberel", this.Class.ToString() + "Restful refresh: " + r.Message);
+                        }
                     }, null, initialDelayForAddedBuddy, intervalForAddedBuddy);
                 }
 
@@ -193,7 +213,8 @@ namespace Pelberel.Services
                     // timer.
                     if (XmppWrapper == null)
                     {
-                        var timer = new Timer(e =>
+                        timer?.Dispose();
+                        timer = new Timer(e =>
                         {
                             // update stuff
                            
@@ -210,7 +231,8 @@ namespace Pelberel.Services
                             TimeSpan initialDelayForLogin = TimeSpan.Zero;
                             TimeSpan intervalForLogin = TimeSpan.FromMinutes(10);
 
-                            var timerForLogin = new Timer(e =>
+                            timerForLogin?.Dispose();
+                            timerForLogin = new Timer(e =>
                             {
                                 var reconnectXmppUpdate = new ReconnectXmppWrapper();
                                 reconnectXmppUpdate.Connect(null);
@@ -373,7 +395,7 @@ namespace Pelberel.Services
                         rosterManager.AddRosterItem(jid.Bare);
                         presenceManager.Subscribe(jid.Bare);
 
-                        var nHttpClient = new HttpClient
+                        using var nHttpClient = new HttpClient
                         {
                             MaxResponseContentBufferSize = 999999999
                         };
@@ -386,7 +408,7 @@ namespace Pelberel.Services
                         nHttpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
 
-                        var response = await nHttpClient.GetAsync(url);
+                        using var response = await nHttpClient.GetAsync(url);
 
                         if (response.IsSuccessStatusCode)
                         {
@@ -546,6 +568,7 @@ namespace Pelberel.Services
                         newMessage.IsMe = IsMe;
                         newMessage.IsSent = IsSent;
                         newMessage.Jid = Jid;
+                        newMessage.MessageId = messageId;
 
                         conn.Insert(newMessage);
                     }
@@ -569,6 +592,7 @@ namespace Pelberel.Services
 
         public override void OnDestroy()
         {
+            base.OnDestroy();
         }
 
         // push notification added buddy
@@ -679,7 +703,7 @@ namespace Pelberel.Services
             }
             catch (Exception r)
             {
-
+                throw;
             }
         }
         #endregion

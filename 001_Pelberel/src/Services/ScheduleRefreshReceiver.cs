@@ -24,14 +24,19 @@ namespace Pelberel.Services
 
         public ScheduleRefreshReceiver() { }
 
-        public async override void OnReceive(Context context, Intent intent)
+        public override void OnReceive(Context context, Intent intent)
         {
             try
             {
 
-                // OnReceive is async void, so it returns to Android at this await and the
-                // broadcast ends before the delay is over.
-                await Task.Delay(_delayDuration);
+                // The delay is left to a wakeup alarm aimed at this receiver, so OnReceive returns
+                // at once; the alarm's broadcast then starts the service.
+                if (intent.Action == "android.net.conn.CONNECTIVITY_CHANGE")
+                {
+                    var alarm = (AlarmManager)context.GetSystemService(Context.AlarmService);
+                    alarm.Set(AlarmType.RtcWakeup, Java.Lang.JavaSystem.CurrentTimeMillis() + (long)_delayDuration.TotalMilliseconds, PendingIntent.GetBroadcast(context, 0, new Intent(context, typeof(ScheduleRefreshReceiver)), 0));
+                    return;
+                }
 
                 serviceToStart = new Intent(context, typeof(BackgroundServices));
                 WakefulBroadcastReceiver.StartWakefulService(context, serviceToStart);

@@ -257,11 +257,12 @@ namespace Pelberel.ViewFriendProfile
                                 // calls expect.
                                 Jid userJid = dbContext.Table<AddedBuddySQLite>().Where(a => a.ID == this.selectedFriendId).First().Jid + "@chat.example";
                                 rosterManager.RemoveRosterItem(userJid);
-                                presenceManager.Subscribe(userJid);
+                                presenceManager.Unsubscribe(userJid);
                             }
                         }
                         catch (System.Exception)
                         {
+                            blockUserBtn.Enabled = true;
                             string msge = "Something went wrong, please try again later !";
                             Toast.MakeText(this, msge, ToastLength.Long).Show();
                             return;
@@ -270,6 +271,7 @@ namespace Pelberel.ViewFriendProfile
                         // calls return without throwing. If a call throws, the catch returns
                         // first, so the screen and the database keep their earlier state.
                         blockUserBtn.Visibility = Android.Views.ViewStates.Invisible;
+                        blockUserBtn.Enabled = true;
                         unBlockUserBtn.Visibility = Android.Views.ViewStates.Visible;
                         using (var dbContext = new SQLiteConnection(databasePath, true))
                         {
@@ -307,23 +309,35 @@ namespace Pelberel.ViewFriendProfile
                         unBlockUserBtn.Enabled = false;
                         RosterManager rosterManager = new RosterManager(_xmppCon);
                         PresenceManager presenceManager = new PresenceManager(_xmppCon);
-                        using (var dbContext = new SQLiteConnection(databasePath, true))
+                        try
                         {
-                            var user = dbContext.Table<AddedBuddySQLite>().Where(a=>a.ID==this.selectedFriendId).First();
-                            // The row is saved with isBlock true first and ends with isBlock false
-                            // on line 280, so after a run that gets through every call the contact
-                            // is stored as unblocked.
-                            user.isBlock = true;
-                            dbContext.Update(user);
-                            Jid userJid = user.Jid + "@chat.example";
-                            // The contact is added back to the roster and a presence subscription
-                            // is requested for the same address.
-                            rosterManager.AddRosterItem(userJid);
-                            presenceManager.Subscribe(userJid);
-                            unBlockUserBtn.Visibility = Android.Views.ViewStates.Invisible;
-                            blockUserBtn.Visibility = Android.Views.ViewStates.Visible;
-                            user.isBlock = false;
-                            dbContext.Update(user);
+                            using (var dbContext = new SQLiteConnection(databasePath, true))
+                            {
+                                var user = dbContext.Table<AddedBuddySQLite>().Where(a=>a.ID==this.selectedFriendId).First();
+                                // The row is saved with isBlock true first and ends with isBlock false
+                                // below, so after a run that gets through every call the contact
+                                // is stored as unblocked.
+                                user.isBlock = true;
+                                dbContext.Update(user);
+                                Jid userJid = user.Jid + "@chat.example";
+                                // The contact is added back to the roster and a presence subscription
+                                // is requested for the same address.
+                                rosterManager.AddRosterItem(userJid);
+                                presenceManager.Subscribe(userJid);
+                                unBlockUserBtn.Visibility = Android.Views.ViewStates.Invisible;
+                                blockUserBtn.Visibility = Android.Views.ViewStates.Visible;
+                                unBlockUserBtn.Enabled = true;
+                                user.isBlock = false;
+                                dbContext.Update(user);
+                            }
+                        }
+                        catch (System.Exception)
+                        {
+                            progressDia.Dismiss();
+                            unBlockUserBtn.Enabled = true;
+                            string msge = "Something went wrong, please try again later !";
+                            Toast.MakeText(this, msge, ToastLength.Long).Show();
+                            return;
                         }
                         progressDia.Dismiss();
                         string msg = "Unblocked!";

@@ -9,11 +9,15 @@ namespace agsXMPP.protocol.client
 
         public PresenceManager(XmppClientConnection con) { this.con = con; }
 
-        public void Subscribe(Jid to)
+        public void Subscribe(Jid to) => Send(to, "subscribe");
+
+        public void Unsubscribe(Jid to) => Send(to, "unsubscribe");
+
+        void Send(Jid to, string type)
         {
             var p = new Element("presence", "jabber:client");
             p.SetAttribute("to", to.Bare);
-            p.SetAttribute("type", "subscribe");
+            p.SetAttribute("type", type);
             con.Send(p);
         }
     }
