@@ -28,12 +28,6 @@ namespace Pelberel.Tests
             return File.Exists(file) ? File.ReadAllText(file) : "";
         }
 
-        public static int RosterVersion(string jid)
-        {
-            var match = System.Text.RegularExpressions.Regex.Match(Roster(jid), "\\[\"version\"\\] = (\\d+)");
-            return match.Success ? int.Parse(match.Groups[1].Value) : 0;
-        }
-
         public void Dispose() => Connection.Close();
     }
 }
